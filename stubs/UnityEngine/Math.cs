@@ -69,8 +69,7 @@ namespace UnityEngine
 
         static float Degres(float radians)
         {
-            float d = radians * Mathf.Rad2Deg % 360;
-            return d < 0 ? d + 360 : d;
+            return (radians * Mathf.Rad2Deg % 360 + 360) % 360;
         }
     }
 
