@@ -52,6 +52,8 @@ public class manageVersionProduits : MonoBehaviour
 
             Global.listeProduitsDevis = containerProduitsDevis.Load(path, bRes); //Chargement du fichier product_list.xml
             Debug.Log(Global.listeProduitsDevis.Produits.Count);
+            if (path == Path.Combine(versionPath, fichierVersion)) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage
+                Global.listeProduitsDevis.Save(Path.Combine(localVersionPath, fichierVersion));
 
         }
     }
