@@ -42,8 +42,8 @@ manageVersionProduits versions = new GameObject("Versions").AddComponent<manageV
 versions.versionPath = site;
 new GameObject("Console").AddComponent<ConsoleNamedKeyBugFix>();
 
-string versionAvant = PlayerPrefs.GetString("version");
-bool copiePC = File.Exists(Path.Combine(versions.localVersionPath, "product_list.xml"));
+string copie = Path.Combine(versions.localVersionPath, "product_list.xml");
+DateTime copieAvant = File.GetLastWriteTimeUtc(copie); //Une date de 1601 sans copie
 Host.Frame();
 Console.WriteLine($"CameraScreen: camera at {camera.transform.position}, looking along {camera.transform.rotation * new Vector3(0, 0, 1)}");
 Console.WriteLine($"MouseOrbitImproved at start: {orbite.transform.position}, angles {orbite.transform.eulerAngles}");
@@ -67,8 +67,8 @@ foreach (butBr but in new[] { palissade, fronton })
 }
 
 // D'où vient le catalogue, selon le choix de manageVersionProduits
-string source = versionAvant != "" && versionAvant != PlayerPrefs.GetString("version") ? "the published catalogue in " + site
-    : copiePC ? "the copy on the PC in " + versions.localVersionPath : "the bundled catalogue";
+string source = File.GetLastWriteTimeUtc(copie) != copieAvant ? "the published catalogue in " + site
+    : File.Exists(copie) ? "the copy on the PC in " + versions.localVersionPath : "the bundled catalogue";
 Console.WriteLine($"Catalogue: version {PlayerPrefs.GetString("version")}, from {source}, {Global.listeProduitsDevis.Produits.Count} products");
 foreach (produitDevis p in Global.listeProduitsDevis.Produits.GetRange(0, Math.Min(3, Global.listeProduitsDevis.Produits.Count)))
     Console.WriteLine($"  {p.Arktcodart}: {p.Arctlib01}");

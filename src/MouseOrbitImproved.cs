@@ -46,9 +46,10 @@ public class MouseOrbitImproved : MonoBehaviour {
 		distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 5, distanceMin, distanceMax);
 		
 		RaycastHit hit;
+		float distanceVue = distance; //Camera rapprochée devant un obstacle, sans changer le zoom
         if (Physics.Linecast(target.position, transform.position, out hit))
-            distance -=hit.distance;
-		Vector3 negDistance = new Vector3(0.0f, 0.0f, -distance);
+            distanceVue = hit.distance;
+		Vector3 negDistance = new Vector3(0.0f, 0.0f, -distanceVue);
 		Vector3 position = rotation * negDistance + target.position;
 		
 		transform.rotation = rotation;

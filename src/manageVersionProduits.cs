@@ -16,6 +16,7 @@ public class manageVersionProduits : MonoBehaviour
     string fichierVersionCourt = "product_list"; //Nom de la version courte du fichier Windev
     string resourcesPath = "devis/"; //Emplacement des ressources du jeu
     public string versionFichierInit = "v1"; //Valeur de la version du fichier produit fourni avec le jeu
+    string versionDistante; //Version du manifest, sauvegardée une fois la liste distante chargée
 
     void Start()
     {
@@ -31,7 +32,8 @@ public class manageVersionProduits : MonoBehaviour
         if (Global.bAdmin) //Seuls les administrateurs utilisent un fichier distant
         {
             // checkVersion returns false only when the published version differs from the stored
-            // one, and it has already stored the new value by then.
+            // one (on a first run, the bundled file's); the new value is stored once that list is
+            // loaded and kept on the PC.
             if (!checkVersion()) //Si mise à jour disponible, path = versionPath + fichierVersion, bRes = false (le fichier dispose d'une extension .XML)
             {
                 path = Path.Combine(versionPath, fichierVersion);
@@ -50,38 +52,40 @@ public class manageVersionProduits : MonoBehaviour
                 }
             }
 
-            Global.listeProduitsDevis = containerProduitsDevis.Load(path, bRes); //Chargement du fichier product_list.xml
+            Global.listeProduitsDevis = path == Path.Combine(versionPath, fichierVersion) ? containerProduitsDevis.LoadFromText(lireFichier(path)) : containerProduitsDevis.Load(path, bRes); //Chargement du fichier product_list.xml
             Debug.Log(Global.listeProduitsDevis.Produits.Count);
-            if (path == Path.Combine(versionPath, fichierVersion)) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage
+            if (path == Path.Combine(versionPath, fichierVersion)) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage, puis sa version
+            {
                 Global.listeProduitsDevis.Save(Path.Combine(localVersionPath, fichierVersion));
+                PlayerPrefs.SetString("version", versionDistante);
+                PlayerPrefs.Save();
+            }
 
         }
     }
 
     /// <summary>
-    /// Returns true when nothing new is found. On a first run the remote value is stored and true
-    /// is returned, so that run uses the local or bundled file.
+    /// Returns true when nothing new is found or the manifest can't be read. On a first run the
+    /// stored version is that of the bundled file.
     /// </summary>
     public bool checkVersion() //Vérifie si la version distante du manifest est différente de celle présente dans les données
     {
-        // An unreadable manifest yields "0", which is stored and compared like any other version.
-        string remote_str = Load(versionPath + manifestVersion);
+        string remote_str = versionDistante = Load(versionPath + manifestVersion);
+        if (remote_str == "0") return true; //Manifest illisible : continuer avec la liste présente sur le PC
         if (PlayerPrefs.HasKey("version")) //Si existe, comparer avec la version en cache
         {
             string local_str = PlayerPrefs.GetString("version");
             if (local_str != remote_str) //Version différente
             {
-                //Sauvegarde de la version
-                PlayerPrefs.SetString("version", remote_str);
-                PlayerPrefs.Save();
                 return false;
             }
         }
         else //La playerpref version n'existe pas sur cette machine
         {
-            //Génère la playerpref avec le nouveau nombre
-            PlayerPrefs.SetString("version", remote_str);
+            //Génère la playerpref avec la version du fichier fourni avec le jeu
+            PlayerPrefs.SetString("version", versionFichierInit);
             PlayerPrefs.Save();
+            return remote_str == versionFichierInit;
         }
         return true;
     }
@@ -95,7 +99,7 @@ public class manageVersionProduits : MonoBehaviour
         string version = "0";
         try
         {
-            using (StreamReader reader = new StreamReader(fileName, System.Text.Encoding.Default))
+            using (StringReader reader = new StringReader(lireFichier(fileName)))
             {
                 string line;
                 if ((line = reader.ReadLine()) != null) version = line; //Lecture du manifest, la valeur de version est présente sur la première ligne. 
@@ -104,9 +108,23 @@ public class manageVersionProduits : MonoBehaviour
         }
         catch (Exception ex)
         {
-            Console.WriteLine("{0}\n", ex.Message);
+            Debug.LogError(ex.Message);
         }
 
         return version;
+    }
+
+    /// <summary>
+    /// Reads a remote (http, https) or local file through UnityWebRequest, waiting for its end.
+    /// </summary>
+    string lireFichier(string adresse) //Lecture d'un fichier distant ou présent sur le PC
+    {
+        using (UnityWebRequest requete = UnityWebRequest.Get(new Uri(adresse).AbsoluteUri)) //Un chemin du PC devient une adresse file://
+        {
+            requete.SendWebRequest();
+            while (!requete.isDone) { } //Attente de la fin du téléchargement
+            if (!string.IsNullOrEmpty(requete.error)) throw new IOException(requete.error);
+            return requete.downloadHandler.text;
+        }
     }
 }

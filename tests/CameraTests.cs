@@ -62,6 +62,16 @@ public class CameraTests : Scene
         Host.Frame();
         Assert.Equal(orbite.distanceMax, orbite.distance);
 
+        Input.axes.Clear();
+        Input.mouseButtons[2] = true;
+        Physics.obstacles.Add(new Bounds(Quaternion.Euler(26.8f, 46, 0) * new Vector3(0, 0, -10) + cible.transform.position, new Vector3(2, 2, 2)));
+        Host.Frame(); // Un obstacle rapproche la camera sans changer le zoom
+        Assert.InRange((camera.transform.position - cible.transform.position).magnitude, 8, 10);
+        Assert.Equal(orbite.distanceMax, orbite.distance);
+        Physics.obstacles.Clear();
+        Host.Frame();
+        Proche(Quaternion.Euler(26.8f, 46, 0) * new Vector3(0, 0, -orbite.distanceMax) + cible.transform.position, camera.transform.position);
+
         Assert.Equal(10, MouseOrbitImproved.ClampAngle(370, 0, 90));
     }
 }

@@ -1,4 +1,7 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -16,11 +19,35 @@ public class CatalogueTests : Scene
         liste.Save(site + "product_list.xml");
     }
 
-    void Demarrer()
+    // Le site servi en http sur un port libre de cette machine
+    string Servir()
+    {
+        TcpListener libre = new TcpListener(IPAddress.Loopback, 0);
+        libre.Start();
+        string adresse = $"http://localhost:{((IPEndPoint)libre.LocalEndpoint).Port}/";
+        libre.Stop();
+        HttpListener serveur = new HttpListener();
+        serveur.Prefixes.Add(adresse);
+        serveur.Start();
+        Task.Run(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext requete = serveur.GetContext();
+                string fichier = site + requete.Request.Url.AbsolutePath.TrimStart('/');
+                if (File.Exists(fichier)) requete.Response.OutputStream.Write(File.ReadAllBytes(fichier));
+                else requete.Response.StatusCode = 404;
+                requete.Response.Close();
+            }
+        });
+        return adresse;
+    }
+
+    void Demarrer(string adresse = null)
     {
         Host.Clear();
         manageVersionProduits versions = new GameObject("Versions").AddComponent<manageVersionProduits>();
-        versions.versionPath = site;
+        versions.versionPath = adresse ?? site;
         versions.localVersionPath = pc;
         Host.Frame();
     }
@@ -44,38 +71,49 @@ public class CatalogueTests : Scene
     }
 
     [Fact]
-    public void Premier_demarrage_garde_la_version_publiee_et_charge_la_liste_fournie()
+    public void Premier_demarrage_compare_avec_la_version_fournie()
     {
         Global.bAdmin = true;
         PlayerPrefs.DeleteKey("version");
-        Publier("v2", "PUB");
+        Publier("v1", "PUB");
 
         Demarrer();
 
-        Assert.Equal("v2", PlayerPrefs.GetString("version"));
+        Assert.Equal("v1", PlayerPrefs.GetString("version"));
         Assert.Equal("BUT-HB", Global.listeProduitsDevis.Produits[0].Arktcodart);
         Assert.False(File.Exists(pc + "product_list.xml"));
+
+        PlayerPrefs.DeleteKey("version");
+        Publier("v2", "PUB"); // Plus récente que la liste fournie : chargée dès le premier démarrage
+        Demarrer();
+        Assert.Equal("v2", PlayerPrefs.GetString("version"));
+        Assert.Equal("PUB", Assert.Single(Global.listeProduitsDevis.Produits).Arktcodart);
     }
 
     [Fact]
-    public void Une_nouvelle_version_est_chargee_puis_relue_sur_le_PC()
+    public void Une_nouvelle_version_est_chargee_en_http_puis_relue_sur_le_PC()
     {
         Global.bAdmin = true;
         PlayerPrefs.SetString("version", "v1");
-        Publier("v2", "PUB");
+        string adresse = Servir();
+        File.WriteAllText(site + "version.manifest", "v2\n");
 
-        Demarrer();
+        Assert.ThrowsAny<IOException>(() => Demarrer(adresse)); // Liste introuvable : la version reste à refaire
+        Assert.Equal("v1", PlayerPrefs.GetString("version"));
+
+        Publier("v2", "PUB");
+        Demarrer(adresse);
         Assert.Equal("v2", PlayerPrefs.GetString("version"));
         Assert.Equal("PUB", Assert.Single(Global.listeProduitsDevis.Produits).Arktcodart);
         Assert.True(File.Exists(pc + "product_list.xml"));
 
         Publier("v2", "AUTRE"); // Même version : la liste publiée n'est plus lue
-        Demarrer();
+        Demarrer(adresse);
         Assert.Equal("PUB", Assert.Single(Global.listeProduitsDevis.Produits).Arktcodart);
     }
 
     [Fact]
-    public void Un_manifeste_illisible_vaut_la_version_0()
+    public void Un_manifeste_illisible_garde_la_liste_du_PC()
     {
         Global.bAdmin = true;
         PlayerPrefs.SetString("version", "v1");
@@ -84,8 +122,8 @@ public class CatalogueTests : Scene
 
         Demarrer();
 
-        Assert.Equal("0", PlayerPrefs.GetString("version"));
-        Assert.Equal("PUB", Assert.Single(Global.listeProduitsDevis.Produits).Arktcodart);
+        Assert.Equal("v1", PlayerPrefs.GetString("version"));
+        Assert.Equal("BUT-HB", Global.listeProduitsDevis.Produits[0].Arktcodart);
     }
 
     [Fact]

@@ -19,6 +19,7 @@ namespace UnityEngine
             objects.Clear();
             Input.axes.Clear();
             Array.Clear(Input.mouseButtons);
+            Physics.obstacles.Clear();
             GUI.drawn.Clear();
             EventSystem.current = null;
         }
@@ -62,12 +63,30 @@ namespace UnityEngine
 
     public static class Physics
     {
-        // The stand-in has no colliders: nothing is hit
+        // Set by the host: the boxes that stand for colliders
+        public static readonly List<Bounds> obstacles = new List<Bounds>();
+
+        // The nearest box that the segment enters, by the slab method; as in Unity, none that holds its start
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo)
         {
-            hitInfo = default;
-            return false;
+            hitInfo = new RaycastHit { distance = float.MaxValue };
+            float[] s = Axes(start), d = Axes(end - start);
+            foreach (Bounds b in obstacles)
+            {
+                float[] c = Axes(b.center), e = Axes(b.extents);
+                float entree = 0, sortie = 1;
+                for (int i = 0; i < 3; i++)
+                {
+                    float t1 = (c[i] - e[i] - s[i]) / d[i], t2 = (c[i] + e[i] - s[i]) / d[i];
+                    entree = Math.Max(entree, Math.Min(t1, t2));
+                    sortie = Math.Min(sortie, Math.Max(t1, t2));
+                }
+                if (entree > 0 && entree <= sortie) hitInfo.distance = Math.Min(hitInfo.distance, entree * (end - start).magnitude);
+            }
+            return hitInfo.distance < float.MaxValue;
         }
+
+        static float[] Axes(Vector3 v) => new[] { v.x, v.y, v.z };
     }
 
     public static class GUI
@@ -89,6 +108,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
+        public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
     public static class Resources

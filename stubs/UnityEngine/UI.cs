@@ -1,5 +1,9 @@
 // Stand-in for UnityEngine: the UI components, the event system, and the web request namespace
-// that the scripts name.
+// that the scripts name, which reads a file or a web address.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
 namespace UnityEngine.UI
 {
     public class Toggle : Component
@@ -32,7 +36,41 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class DownloadHandler
     {
+        public string text;
+    }
+
+    public class UnityWebRequest : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient();
+        readonly Uri uri;
+        Task envoi;
+        public DownloadHandler downloadHandler = new DownloadHandler();
+        public string error;
+
+        UnityWebRequest(string uri) { this.uri = new Uri(uri); }
+
+        public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri);
+
+        public bool isDone => envoi != null && envoi.IsCompleted;
+
+        // Runs in the background: file:// from the disk, http(s) through HttpClient; a failure sets error
+        public void SendWebRequest() => envoi = Task.Run(async () =>
+        {
+            try
+            {
+                if (uri.IsFile) downloadHandler.text = System.IO.File.ReadAllText(uri.LocalPath);
+                else
+                {
+                    HttpResponseMessage reponse = await client.GetAsync(uri);
+                    downloadHandler.text = await reponse.Content.ReadAsStringAsync();
+                    if (!reponse.IsSuccessStatusCode) error = "HTTP/1.1 " + (int)reponse.StatusCode;
+                }
+            }
+            catch (Exception e) { error = e.Message; }
+        });
+
+        public void Dispose() { }
     }
 }
