@@ -22,6 +22,7 @@ public class manageVersionProduits : MonoBehaviour
     {
         string path = "";
         bool bRes = false;
+        bool bDistant = false; //Liste distante, lue par UnityWebRequest puis conservée sur le PC
 
         // The folder is created on every start, whether or not the user is an admin.
         if (!Directory.Exists(localVersionPath))
@@ -37,6 +38,7 @@ public class manageVersionProduits : MonoBehaviour
             if (!checkVersion()) //Si mise à jour disponible, path = versionPath + fichierVersion, bRes = false (le fichier dispose d'une extension .XML)
             {
                 path = Path.Combine(versionPath, fichierVersion);
+                bDistant = true;
             }
             else //Si la version du manifest.version n'a pas évolué, continuer à utiliser la version du fichier product_list.xml directement disponible sur le PC
             {
@@ -52,9 +54,9 @@ public class manageVersionProduits : MonoBehaviour
                 }
             }
 
-            Global.listeProduitsDevis = path == Path.Combine(versionPath, fichierVersion) ? containerProduitsDevis.LoadFromText(lireFichier(path)) : containerProduitsDevis.Load(path, bRes); //Chargement du fichier product_list.xml
+            Global.listeProduitsDevis = bDistant ? containerProduitsDevis.LoadFromText(lireFichier(path)) : containerProduitsDevis.Load(path, bRes); //Chargement du fichier product_list.xml
             Debug.Log(Global.listeProduitsDevis.Produits.Count);
-            if (path == Path.Combine(versionPath, fichierVersion)) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage, puis sa version
+            if (bDistant) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage, puis sa version
             {
                 Global.listeProduitsDevis.Save(Path.Combine(localVersionPath, fichierVersion));
                 PlayerPrefs.SetString("version", versionDistante);
