@@ -46,7 +46,7 @@ public class butBr : MonoBehaviour
             else
             {
                 t.interactable = true;
-                nameToggle.color = new Color(255 / 255f, 255 / 255f, 255 / 255f);
+                nameToggle.color = Color.white;
             }
 
             if (cgPanelE31 != null)

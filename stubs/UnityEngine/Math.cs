@@ -94,6 +94,7 @@ namespace UnityEngine
         public float r, g, b, a;
 
         public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
+        public static Color white => new Color(1, 1, 1);
     }
 
     public static class Mathf
