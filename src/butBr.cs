@@ -25,10 +25,10 @@ public class butBr : MonoBehaviour
             switch (grille0.palissadeFronton)
             {
                 case 0: //Palissade
-                    fronton = Global.hauteurPareBallonDefaut0;
+                    fronton = Global.hauteurPareBallonDefautPalissade;
                     break;
                 case 1: //Fronton
-                    fronton = Global.hauteurPareBallonDefaut1;
+                    fronton = Global.hauteurPareBallonDefautFronton;
                     break;
             }
 
