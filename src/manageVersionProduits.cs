@@ -12,8 +12,8 @@ public class manageVersionProduits : MonoBehaviour
     public string versionPath = "https://quotes.example/Devis/"; //Adresse distante du fichier manifest.version, version.manifest
     public string localVersionPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/FreeSport-3D/"; //Emplacement sur un PC de la liste de produits
     string manifestVersion = "version.manifest"; //Nom du fichier manifest.version, version.manifest
-    string fichierVersion = "product_list.xml"; //Nom du fichier Windev
-    string fichierVersionCourt = "product_list"; //Nom de la version courte du fichier Windev
+    string fichierProduits = "product_list.xml"; //Nom du fichier Windev
+    string fichierProduitsCourt = "product_list"; //Nom de la version courte du fichier Windev
     string resourcesPath = "devis/"; //Emplacement des ressources du jeu
     public string versionFichierInit = "v1"; //Valeur de la version du fichier produit fourni avec le jeu
     string versionDistante; //Version du manifest, sauvegardée une fois la liste distante chargée
@@ -35,21 +35,21 @@ public class manageVersionProduits : MonoBehaviour
             // checkVersion returns false only when the published version differs from the stored
             // one (on a first run, the bundled file's); the new value is stored once that list is
             // loaded and kept on the PC.
-            if (!checkVersion()) //Si mise à jour disponible, path = versionPath + fichierVersion, bRes = false (le fichier dispose d'une extension .XML)
+            if (!checkVersion()) //Si mise à jour disponible, path = versionPath + fichierProduits, bRes = false (le fichier dispose d'une extension .XML)
             {
-                path = Path.Combine(versionPath, fichierVersion);
+                path = Path.Combine(versionPath, fichierProduits);
                 bDistant = true;
             }
             else //Si la version du manifest.version n'a pas évolué, continuer à utiliser la version du fichier product_list.xml directement disponible sur le PC
             {
                 // Fallback order is the local copy first, then the catalogue bundled in Resources.
-                if (File.Exists(Path.Combine(localVersionPath, fichierVersion)))
+                if (File.Exists(Path.Combine(localVersionPath, fichierProduits)))
                 {
-                    path = Path.Combine(localVersionPath, fichierVersion);
+                    path = Path.Combine(localVersionPath, fichierProduits);
                 }
                 else//Mode WEBGL
                 {
-                    path = Path.Combine(resourcesPath, fichierVersionCourt);
+                    path = Path.Combine(resourcesPath, fichierProduitsCourt);
                     bRes = true;
                 }
             }
@@ -58,7 +58,7 @@ public class manageVersionProduits : MonoBehaviour
             Debug.Log(Global.listeProduitsDevis.Produits.Count);
             if (bDistant) //Conserve sur le PC la liste mise à jour, lue au prochain démarrage, puis sa version
             {
-                Global.listeProduitsDevis.Save(Path.Combine(localVersionPath, fichierVersion));
+                Global.listeProduitsDevis.Save(Path.Combine(localVersionPath, fichierProduits));
                 PlayerPrefs.SetString("version", versionDistante);
                 PlayerPrefs.Save();
             }
